@@ -83,7 +83,7 @@ namespace CYMEMEX
         {
             Button btn = (Button)sender;
             string id = btn.CommandArgument;
-            Response.Redirect("visitordetail.aspx?visitorId=" + id);
+            Response.Redirect("visitorRecord.aspx?visitorId=" + id);
         }
 
         protected void MakeOutVisitor(object sender, System.EventArgs e)

@@ -54,11 +54,20 @@ public sealed class Browser
     {
         var table = Regex.Match(Html, "<table[^>]*id=\"" + gridId + "\".*?</table>", RegexOptions.Singleline).Value;
         return Regex.Matches(table, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline).Skip(1)
+            .Where(row => !row.Value.Contains("<table")) // the pager row
             .Select(row => Regex.Matches(row.Groups[1].Value, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline))
             .Where(cells => cells.Count > column)
             .Select(cells => WebUtility.HtmlDecode(Regex.Replace(cells[column].Groups[1].Value, "<[^>]*>", "")).Trim())
             .ToList();
     }
+
+    // The posted name of button `buttonId` in the grid row that holds `rowText`.
+    public string ButtonInRow(string gridId, string rowText, string buttonId) =>
+        Regex.Matches(Html, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline).Select(m => m.Value).Where(row => row.Contains(rowText))
+            .Select(row => Regex.Match(row, "name=\"(" + gridId + "\\$[^\"]*\\$" + buttonId + ")\"").Groups[1].Value).First();
+
+    // The text of the element with this id (a Label renders as a span).
+    public string Text(string id) => WebUtility.HtmlDecode(Regex.Match(Html, "id=\"" + id + "\"[^>]*>([^<]*)<").Groups[1].Value);
 
     public static string Unique(string prefix) => prefix + DateTime.UtcNow.Ticks % 100000000;
 
@@ -71,7 +80,7 @@ public sealed class Browser
         var output = mysql.StandardOutput.ReadToEnd();
         mysql.WaitForExit();
         Assert.Equal(0, mysql.ExitCode);
-        return output.Trim();
+        return output.TrimEnd('\n');
     }
 
     public void Register(string staffId, string password)
@@ -79,6 +88,16 @@ public sealed class Browser
         Get("register.aspx");
         Post(("txtFirstName", "Ann"), ("txtLastName", "Lee"), ("txtStaffID", staffId), ("txtPassword", password),
             ("txtCPassword", password), ("btnSubmit", "Register"));
+    }
+
+    // Adds a visitor through visitoradd.aspx; returns the VisitorId that the database gave it.
+    public int AddVisitor(string firstName, string mobile)
+    {
+        Get("visitoradd.aspx");
+        Post(("txtFirstName", firstName), ("txtLastName", "Visitor"), ("rblGender", "Female"), ("txtMobileNumber", mobile),
+            ("txtAddress", "1 Main St"), ("ddlStaffs", "Manager"), ("txtReason", "Meeting"), ("ddlVisitorCard", "V2"), ("Btn", "Add"));
+        Assert.Contains("Added Successfully", Html);
+        return int.Parse(Sql("SELECT MAX(VisitorId) FROM visitor1 WHERE Mobile='" + mobile + "'"));
     }
 
     public void Login(string staffId, string password)
