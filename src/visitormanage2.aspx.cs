@@ -24,7 +24,7 @@ namespace CYMEMEX
         {
             name = (string)Session["uname"];
             userLabel.Text = name;
-            badgenumber = (string)Session["ubadgenumber"];
+            badgenumber = (string)Session["ustaffid"];
             Label3.Text = badgenumber;
 
             if (!IsPostBack)
@@ -104,14 +104,14 @@ namespace CYMEMEX
         {
             Button btn = (Button)sender;
             string id = btn.CommandArgument;
-            Response.Redirect("visitordetail.aspx?complaintid=" + id);
+            Response.Redirect("CaseView.aspx?complaintid=" + id);
         }
 
         protected void Button4_Click(object sender, EventArgs e)
         {
             if (TextBox1.Text != "")
             {
-                string connectstring = "Data Source=localhost;port=3306;charset=utf8;Initial Catalog=finalproject;User Id=root;Password=''";
+                string connectstring = "Data Source=localhost;port=3306;charset=utf8;Initial Catalog=vsmdb;User Id=root;Password=''";
                 string selectstring = "Select * from cases where complaintid=@complaintid";
                 MySqlConnection conn = new MySqlConnection(connectstring);
                 MySqlCommand cmd = new MySqlCommand();
