@@ -45,6 +45,19 @@ public sealed class Browser
         return Html;
     }
 
+    // Sorts the grid on `page` twice by the id column: the first sort is descending, the second ascending.
+    public void SortTwice(string page, string gridId, string idColumn)
+    {
+        Get(page);
+        PostEvent(gridId, "Sort$" + idColumn);
+        var first = Column(gridId, 1).Select(int.Parse).ToList();
+        Assert.Equal(first.OrderByDescending(id => id), first);
+        PostEvent(gridId, "Sort$" + idColumn);
+        var second = Column(gridId, 1).Select(int.Parse).ToList();
+        Assert.Equal(second.OrderBy(id => id), second);
+        Assert.True(second[0] < first[0]);
+    }
+
     // The value attribute of the input with this id, as the browser shows it.
     public string InputValue(string id) =>
         WebUtility.HtmlDecode(Regex.Match(Html, "<input[^>]*value=\"([^\"]*)\"[^>]*id=\"" + id + "\"").Groups[1].Value);

@@ -27,14 +27,7 @@ public class CaseTests
         browser.PostEvent("GridView1", "Page$2");
         Assert.Equal(Browser.Sql("SELECT complaintid FROM cases ORDER BY complaintid LIMIT 10, 10").Split('\n'), browser.Column("GridView1", 1));
 
-        browser.Get("visitormanage2.aspx");
-        browser.PostEvent("GridView1", "Sort$complaintid");
-        var first = browser.Column("GridView1", 1).Select(int.Parse).ToList();
-        Assert.Equal(first.OrderByDescending(id => id), first);
-        browser.PostEvent("GridView1", "Sort$complaintid");
-        var second = browser.Column("GridView1", 1).Select(int.Parse).ToList();
-        Assert.Equal(second.OrderBy(id => id), second);
-        Assert.True(second[0] < first[0]);
+        browser.SortTwice("visitormanage2.aspx", "GridView1", "complaintid");
     }
 
     [Fact]

@@ -74,21 +74,12 @@ public class VisitorTests
     {
         Browser.Sql("INSERT INTO visitor1 (Name, Status) SELECT 'Paging Visitor', 'In' FROM seq_1_to_11");
         var pageTwo = Browser.Sql("SELECT VisitorId FROM visitor1 ORDER BY VisitorId LIMIT 10, 10").Split('\n');
-        var lastId = Browser.Sql("SELECT MAX(VisitorId) FROM visitor1");
 
         browser.Get("visitormanage.aspx");
         browser.PostEvent("gvVisitors", "Page$2");
         Assert.Equal(pageTwo, browser.Column("gvVisitors", 1));
 
-        browser.Get("visitormanage.aspx");
-        browser.PostEvent("gvVisitors", "Sort$VisitorId");
-        var first = browser.Column("gvVisitors", 1).Select(int.Parse).ToList();
-        Assert.Equal(lastId, first[0].ToString());
-        Assert.Equal(first.OrderByDescending(id => id), first);
-        browser.PostEvent("gvVisitors", "Sort$VisitorId");
-        var second = browser.Column("gvVisitors", 1).Select(int.Parse).ToList();
-        Assert.Equal(second.OrderBy(id => id), second);
-        Assert.True(second[0] < first[0]);
+        browser.SortTwice("visitormanage.aspx", "gvVisitors", "VisitorId");
     }
 
     [Fact]
