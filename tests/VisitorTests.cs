@@ -17,7 +17,9 @@ public class VisitorTests
         browser.Get("dashboard.aspx");
         Assert.Equal(DateTime.Today.ToString("d/M/yyyy"), browser.Text("lblCurrentDate"));
         var ids = browser.Column("gvVisitors", 1).Select(int.Parse).ToList();
-        Assert.True(ids.IndexOf(second) < ids.IndexOf(first) && ids.IndexOf(first) >= 0);
+        Assert.Contains(first, ids);
+        Assert.Contains(second, ids);
+        Assert.Equal(ids.OrderByDescending(id => id), ids);
         Assert.DoesNotContain("Yesterday Visitor", browser.Html);
 
         browser.Post(("Button1", "Add Visitor"));
