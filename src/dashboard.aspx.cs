@@ -1,5 +1,6 @@
 using MySql.Data.MySqlClient;
 using System;
+using System.Configuration;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -67,7 +68,7 @@ namespace CYMEMEX
             /* Verifies that the control is rendered */
         }
 
-        MySqlConnection con = new MySqlConnection("Data Source=localhost;port=3306; charset=utf8; Initial Catalog=vsmdb;User Id=root;password=''");
+        MySqlConnection con = new MySqlConnection(ConfigurationManager.ConnectionStrings["WebAppConnString"].ConnectionString);
 
 
         protected void Button1_Click(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using MySql.Data.MySqlClient;
 using System;
+using System.Configuration;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -9,7 +10,7 @@ namespace CYMEMEX
 {
     public partial class home : System.Web.UI.Page
     {
-        MySqlConnection con = new MySqlConnection("Data Source=localhost;port=3306; charset=utf8; Initial Catalog=vsmdb;User Id=root;password=''");
+        MySqlConnection con = new MySqlConnection(ConfigurationManager.ConnectionStrings["WebAppConnString"].ConnectionString);
         private MySqlDataReader reader;
         private string name;
         private string staffid;

@@ -1,5 +1,6 @@
 using MySql.Data.MySqlClient;
 using System;
+using System.Configuration;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -8,7 +9,7 @@ namespace CYMEMEX
 {
     public partial class register : System.Web.UI.Page
     {
-        MySqlConnection con = new MySqlConnection("Data Source=localhost;port=3306; charset=utf8; Initial Catalog=vsmdb;User Id=root;password=''");
+        MySqlConnection con = new MySqlConnection(ConfigurationManager.ConnectionStrings["WebAppConnString"].ConnectionString);
         protected void Page_Load(object sender, EventArgs e)
         {
 

@@ -1,5 +1,6 @@
 using MySql.Data.MySqlClient;
 using System;
+using System.Configuration;
 using System.Linq;
 using System.Web;
 using System.Web.UI;
@@ -16,7 +17,7 @@ namespace CYMEMEX
             {
                 int visitorid; visitorid = Convert.ToInt32(Request.QueryString["VisitorId"].ToString());
 
-                string connectstring = "Data Source=localhost;port=3306;charset=utf8;Initial Catalog=vsmdb;User Id=root;Password=''";
+                string connectstring = ConfigurationManager.ConnectionStrings["WebAppConnString"].ConnectionString;
                 string selectstring = "Select * from visitor1 where VisitorId=" + visitorid;
                 MySqlConnection conn = new MySqlConnection(connectstring);
                 MySqlCommand cmd = new MySqlCommand();

@@ -11,7 +11,7 @@ namespace CYMEMEX
 {
     public partial class visitormanage : System.Web.UI.Page
     {
-        MySqlConnection con = new MySqlConnection("Data Source=localhost;port=3306; charset=utf8; Initial Catalog=vsmdb;User Id=root;password=''");
+        MySqlConnection con = new MySqlConnection(ConfigurationManager.ConnectionStrings["WebAppConnString"].ConnectionString);
 
         private string SortDirection
         {
@@ -132,7 +132,7 @@ namespace CYMEMEX
         {
             if (txtSearch.Text != "")
             {
-                string connectstring = "Data Source=localhost;port=3306;charset=utf8;Initial Catalog=vsmdb;User Id=root;Password=''";
+                string connectstring = ConfigurationManager.ConnectionStrings["WebAppConnString"].ConnectionString;
                 string selectstring = "Select * from visitor1 where Mobile=@mobile";
                 MySqlConnection conn = new MySqlConnection(connectstring);
                 MySqlCommand cmd = new MySqlCommand();

@@ -111,7 +111,7 @@ namespace CYMEMEX
         {
             if (TextBox1.Text != "")
             {
-                string connectstring = "Data Source=localhost;port=3306;charset=utf8;Initial Catalog=vsmdb;User Id=root;Password=''";
+                string connectstring = ConfigurationManager.ConnectionStrings["WebAppConnString"].ConnectionString;
                 string selectstring = "Select * from cases where complaintid=@complaintid";
                 MySqlConnection conn = new MySqlConnection(connectstring);
                 MySqlCommand cmd = new MySqlCommand();
