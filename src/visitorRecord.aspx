@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="visitorRecord.aspx.cs" Inherits="CYMEMEX.records2" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="visitorRecord.aspx.cs" Inherits="CYMEMEX.visitorRecord" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>Visitor Record</title></head>

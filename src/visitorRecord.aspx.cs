@@ -9,7 +9,7 @@ using System.Data;
 
 namespace CYMEMEX
 {
-    public partial class records2 : System.Web.UI.Page
+    public partial class visitorRecord : System.Web.UI.Page
     {
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -1,6 +1,6 @@
 namespace CYMEMEX
 {
-    public partial class records2
+    public partial class visitorRecord
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
 
