@@ -38,7 +38,7 @@ namespace CYMEMEX
                 string visitorid = (sender as Button).CommandName;
                 cmd.CommandType = System.Data.CommandType.Text;
                 cmd.CommandText = "UPDATE visitor1 SET TimeOut=@timeOut, Status ='Out' where visitorId=@visitorId";
-                cmd.Parameters.AddWithValue("@timeOut", System.DateTime.Now.ToLongTimeString().ToString());
+                cmd.Parameters.AddWithValue("@timeOut", System.DateTime.Now.ToLongTimeString());
                 cmd.Parameters.AddWithValue("@visitorId", visitorid);
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "UPDATE visitor1 SET TimeSpend = (SELECT CONCAT(IF(HOUR(TIMEDIFF(TimeOut,TimeIn)) > 0, CONCAT(HOUR(TIMEDIFF(TimeOut,TimeIn)), ' hours '), ''), IF(MINUTE(TIMEDIFF(TimeOut, TimeIn)) > 0, CONCAT(MINUTE(TIMEDIFF(TimeOut, TimeIn)), ' minutes '), ''), IF(SECOND(TIMEDIFF(TimeOut, TimeIn)) > 0, CONCAT(SECOND(TIMEDIFF(TimeOut, TimeIn)), ' seconds '), '')) AS TimeSpend FROM visitor1 WHERE visitorId=@visitorId) WHERE visitorId=@visitorId";

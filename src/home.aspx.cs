@@ -37,14 +37,14 @@ namespace CYMEMEX
             
             if (reader.HasRows)
             {
-                Session["uname"] = (name);
-                Session["ustaffid"] = (staffid);
+                Session["uname"] = name;
+                Session["ustaffid"] = staffid;
                 Response.BufferOutput = true;
                 Response.Redirect("dashboard.aspx",false);
             }
             else
             {
-                txtPassword.Text = ("Invalid User");
+                txtPassword.Text = "Invalid User";
             }
             reader.Close();
             con.Close();

@@ -15,7 +15,7 @@ namespace CYMEMEX
         {
             if (Request.QueryString["VisitorId"] != null)
             {
-                int visitorid; visitorid = Convert.ToInt32(Request.QueryString["VisitorId"].ToString());
+                int visitorid = Convert.ToInt32(Request.QueryString["VisitorId"]);
 
                 string connectstring = ConfigurationManager.ConnectionStrings["WebAppConnString"].ConnectionString;
                 string selectstring = "Select * from visitor1 where VisitorId=" + visitorid;

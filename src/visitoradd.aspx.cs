@@ -31,7 +31,7 @@ namespace CYMEMEX
             cmd.Parameters.AddWithValue("@reason", txtReason.Text.Trim());
             cmd.Parameters.AddWithValue("@visitorCard", ddlVisitorCard.SelectedItem.Text);
             cmd.Parameters.AddWithValue("@signIn", System.DateTime.Today.ToString());
-            cmd.Parameters.AddWithValue("@timeIn", System.DateTime.Now.ToLongTimeString().ToString());
+            cmd.Parameters.AddWithValue("@timeIn", System.DateTime.Now.ToLongTimeString());
             cmd.ExecuteNonQuery();
             ClientScript.RegisterStartupScript(this.Page.GetType(), "Message", "alert('Added Successfully');window.location='dashboard.aspx';", true);
             
