@@ -148,7 +148,6 @@ namespace CYMEMEX
 
                 MySqlDataAdapter sda = new MySqlDataAdapter();
                 sda.SelectCommand = cmd;
-                cmd.Connection = conn;
                 DataTable dt = new DataTable();
                 sda.Fill(dt);
 

@@ -121,7 +121,6 @@ namespace CYMEMEX
 
                 MySqlDataAdapter sda = new MySqlDataAdapter();
                 sda.SelectCommand = cmd;
-                cmd.Connection = conn;
                 DataTable dt = new DataTable();
                 sda.Fill(dt);
 
