@@ -83,7 +83,7 @@ namespace CYMEMEX
             this.BindGrid(e.SortExpression);
         }
 
-        //// VIEW
+        //VIEW
         protected void Button1_Click(object sender, EventArgs e)
         {
             Button btn = (Button)sender;
@@ -91,7 +91,7 @@ namespace CYMEMEX
             Response.Redirect("CaseView.aspx?complaintid=" + id);
         }
 
-        ////FIELD
+        //FIELD
         protected void Button2_Click(object sender, EventArgs e)
         {
             Button btn = (Button)sender;
@@ -99,7 +99,7 @@ namespace CYMEMEX
             Response.Redirect("CaseField.aspx?complaintid=" + id);
         }
 
-        ////VIEW
+        //VIEW
         protected void Button3_Click(object sender, EventArgs e)
         {
             Button btn = (Button)sender;
